@@ -1,0 +1,44 @@
+using UnityEngine;
+using UnityEngine.Audio;
+
+
+public class controleVertical : MonoBehaviour
+{
+
+
+    public GameObject player;
+    public float maxheight;
+    public float minheight;
+    public float speedY;
+    public float speedX;
+    public int scoore;
+    public TextMesh points;
+
+
+    void Start(){
+    }
+    
+    void Update()
+    {
+        float speedMove = Input.GetAxis("Vertical") * speedY;
+        float speedMoveI = Input.GetAxis("Horizontal") * speedX;
+        player.transform.Translate(speedMoveI, speedMove, 0);
+
+        // VERIFICAÇÃO DE LIMITE VERTICAL NA TELA DO CELULAR 
+        Vector3 pos = player.transform.position;
+        if (pos.y > maxheight)
+        {
+            player.transform.position = new Vector2(0, maxheight);
+        }
+        if (player.transform.position.y < minheight)
+        {
+            player.transform.position = new Vector2(0, minheight);
+        }
+
+        points.text = scoore.ToString();
+    }
+    public void addscoore()
+    {
+        scoore++;
+    }
+}
