@@ -50,7 +50,9 @@ public class GameTests
         player.gameObject.AddComponent<Collider2D>().radius = 3;
         var esfera = Make<Collider2D>();
         esfera.gameObject.tag = "esfera";
+        esfera.transform.position = new Vector3(-2.16f, 0, 0);
         Frames(1);
+        Assert.Equal(-2.16f, player.transform.position.x);
         Assert.Equal(11, player.scoore);
         Assert.DoesNotContain(esfera.gameObject, Engine.objects);
         player.maxheight = 1;
@@ -59,7 +61,7 @@ public class GameTests
         player.speedX = 1;
         Input.axes["Horizontal"] = 1;
         Frames(1);
-        Assert.Equal(1, player.transform.position.x);
+        Assert.Equal(-1.16f, player.transform.position.x, 4);
         Assert.Equal("11", player.points.text);
         Input.axes["Vertical"] = 1;
         Frames(1);

@@ -13,6 +13,7 @@ public class Player : MonoBehaviour
     void Start()
     {
         player = FindObjectOfType(typeof(controleVertical)) as controleVertical;
+        position();
     }
 
     void position()
