@@ -47,16 +47,22 @@ public class GameTests
     {
         var player = MakePlayer();
         player.gameObject.AddComponent<Player>();
-        player.gameObject.AddComponent<Collider2D>().radius = 3;
-        var esfera = Make<Collider2D>();
-        esfera.gameObject.tag = "esfera";
-        esfera.transform.position = new Vector3(-2.16f, 0, 0);
-        Frames(1);
+        player.gameObject.AddComponent<Collider2D>();
+        var spawn = Make<SpawnEsferas>();
+        spawn.prefab = GameObject.Prefab("esfera");
+        spawn.prefab.tag = "esfera";
+        spawn.prefab.AddComponent<Collider2D>();
+        spawn.esfera = new();
+        spawn.maxEsfera = 1;
+        spawn.rateSpawn = 0.5f;
+        spawn.transform.position = new Vector3(-2.16f, 0, 0);
+        Frames(24);
         Assert.Equal(-2.16f, player.transform.position.x);
+        Frames(1);
         Assert.Equal(11, player.scoore);
-        Assert.DoesNotContain(esfera.gameObject, Engine.objects);
+        Assert.DoesNotContain(spawn.esfera.Single(), Engine.objects);
         player.maxheight = 1;
-        player.minheight = -1;
+        player.minheight = 0;
         player.speedY = 3;
         player.speedX = 1;
         Input.axes["Horizontal"] = 1;
@@ -68,7 +74,7 @@ public class GameTests
         Assert.Equal(new Vector3(0, 1, 0), player.transform.position);
         Input.axes["Vertical"] = -1;
         Frames(1);
-        Assert.Equal(new Vector3(0, -1, 0), player.transform.position);
+        Assert.Equal(new Vector3(0, 0, 0), player.transform.position);
         Make<Collider2D>().isTrigger = true;
         Frames(1);
         Assert.Equal("GameOver", Engine.scene);

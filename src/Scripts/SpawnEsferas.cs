@@ -54,6 +54,22 @@ public class SpawnEsferas : MonoBehaviour
         {
             randPosition = maxheight;
         }
+
+        GameObject go = null;
+        for (int i = 0; i < maxEsfera; i++)
+        {
+            if (!esfera[i].activeSelf)
+            {
+                go = esfera[i];
+                break;
+            }
+        }
+
+        if (go != null)
+        {
+            go.transform.position = new Vector3(transform.position.x, randPosition, transform.position.z);
+            go.SetActive(true);
+        }
     }
 
 
