@@ -64,18 +64,19 @@ public class GameTests
         player.maxheight = 1;
         player.minheight = 0;
         player.speedY = 3;
-        player.speedX = 1;
+        player.speedX = 0.44f;
         Input.axes["Horizontal"] = 1;
-        Frames(1);
-        Assert.Equal(-1.16f, player.transform.position.x, 4);
-        Assert.Equal("11", player.points.text);
         Input.axes["Vertical"] = 1;
         Frames(1);
-        Assert.Equal(new Vector3(0, 1, 0), player.transform.position);
+        Assert.Equal(new Vector3(-1.72f, 1, 0), player.transform.position);
+        Assert.Equal("11", player.points.text);
         Input.axes["Vertical"] = -1;
         Frames(1);
-        Assert.Equal(new Vector3(0, 0, 0), player.transform.position);
-        Make<Collider2D>().isTrigger = true;
+        Assert.Equal(new Vector3(-1.28f, 0, 0), player.transform.position);
+        var wall = Make<Collider2D>();
+        Frames(1);
+        Assert.Equal(11, player.scoore);
+        wall.isTrigger = true;
         Frames(1);
         Assert.Equal("GameOver", Engine.scene);
     }

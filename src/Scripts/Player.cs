@@ -35,12 +35,9 @@ public class Player : MonoBehaviour
         if(esfera.gameObject.tag == "esfera")
         {
           player.addscoore();
-  
+          player.scoore += 10;
+          Destroy(esfera.gameObject);  //DESTRUIR OBJETO DENTRO DO PLAYER
         }
-
-        player.scoore += 10;
-
-        Destroy(esfera.gameObject);  //DESTRUIR OBJETO DENTRO DO PLAYER
 
     }
 

@@ -28,11 +28,11 @@ public class controleVertical : MonoBehaviour
         Vector3 pos = player.transform.position;
         if (pos.y > maxheight)
         {
-            player.transform.position = new Vector2(0, maxheight);
+            player.transform.position = new Vector3(pos.x, maxheight, pos.z);
         }
         if (player.transform.position.y < minheight)
         {
-            player.transform.position = new Vector2(0, minheight);
+            player.transform.position = new Vector3(pos.x, minheight, pos.z);
         }
 
         points.text = scoore.ToString();
