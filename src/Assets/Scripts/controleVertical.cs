@@ -20,9 +20,9 @@ public class controleVertical : MonoBehaviour
     
     void Update()
     {
-        float speedMove = Input.GetAxis("Vertical") * speedY;
-        float speedMoveI = Input.GetAxis("Horizontal") * speedX;
-        player.transform.Translate(speedMoveI, speedMove, 0);
+        float speedMoveY = Input.GetAxis("Vertical") * speedY;
+        float speedMoveX = Input.GetAxis("Horizontal") * speedX;
+        player.transform.Translate(speedMoveX, speedMoveY, 0);
 
         // VERIFICAÇÃO DE LIMITE VERTICAL NA TELA DO CELULAR 
         Vector3 pos = player.transform.position;
