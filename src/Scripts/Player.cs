@@ -28,15 +28,15 @@ public class Player : MonoBehaviour
 
     }
 
-    private void OnCollisionEnter2D(Collision2D esfera) //COLETA DE OBJETO
+    private void OnCollisionEnter2D(Collision2D collision) //COLETA DE OBJETO
     {      
         
        
-        if(esfera.gameObject.tag == "esfera")
+        if(collision.gameObject.tag == "esfera")
         {
           player.addscoore();
           player.scoore += 10;
-          Destroy(esfera.gameObject);  //DESTRUIR OBJETO DENTRO DO PLAYER
+          Destroy(collision.gameObject);  //DESTRUIR OBJETO DENTRO DO PLAYER
         }
 
     }
